@@ -1,0 +1,75 @@
+using UnityEngine;
+
+/// <summary>
+/// Walks a JSON TextAsset in which the first entry of the first entry holds a list of single-key
+/// objects.
+/// </summary>
+public class JsonTest : MonoBehaviour {
+
+    public TextAsset json_data;
+
+	// Use this for initialization
+	void Start ()
+    {
+        // Throws if the asset is not assigned in the inspector.
+        JSONObject j = new JSONObject(json_data.text);
+
+        JSONObject k = (JSONObject)j.list[0];
+        JSONObject l = (JSONObject)k.list[0];
+
+        for (int i = 0; i < l.list.Count; i++)
+        {
+            JSONObject temp = (JSONObject)l.list[i];
+            // Only the first key and value of each entry are read; the values are not used
+            // further.
+            string key = (string)temp.keys[0];
+            string d = (string)temp.list[0].str;
+        }
+    }
+	
+    /// <summary>
+    /// Depth-first dump of the tree to the log. Object keys are logged before their values are
+    /// walked.
+    /// </summary>
+    void accessData(JSONObject obj)
+    {
+        switch(obj.type)
+        {
+            case JSONObject.Type.OBJECT:
+                for (int i = 0; i < obj.list.Count; i++)
+                {
+                    string key = (string)obj.keys[i];
+                    JSONObject d = (JSONObject)obj.list[i];
+
+                    Debug.Log(key);
+
+                    accessData(d);
+                }
+                break;
+            case JSONObject.Type.ARRAY:
+                foreach (JSONObject j in obj.list)
+                {
+                    accessData(j);
+                }
+                break;
+            case JSONObject.Type.STRING:
+                Debug.Log(obj.str);
+                break;
+            case JSONObject.Type.NUMBER:
+                Debug.Log(obj.n);
+                break;
+            case JSONObject.Type.BOOL:
+                Debug.Log(obj.b);
+                break;
+            case JSONObject.Type.NULL:
+                Debug.Log("NULL");
+                break;
+        }
+    }
+
+	// Update is called once per frame
+	void Update () 
+    {
+	
+	}
+}
