@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Walks a JSON TextAsset in which the first entry of the first entry holds a list of single-key
-/// objects.
+/// objects, then dumps the whole tree to the log.
 /// </summary>
 public class JsonTest : MonoBehaviour {
 
@@ -25,6 +25,8 @@ public class JsonTest : MonoBehaviour {
             string key = (string)temp.keys[0];
             string d = (string)temp.list[0].str;
         }
+
+        accessData(j);
     }
 	
     /// <summary>

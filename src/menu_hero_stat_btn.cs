@@ -8,13 +8,14 @@ public class Menu_Hero_Stat_Btn{
 		_arrow = DevelopeCommon.DevCommon.FindHierachyTmByNameEquals(_transform, "arrow").GetComponent<UISprite>();
 	}
 	/// <summary>
-	/// Disabling hides the arrow and stops its tween. Enabling sets the gold sprite and starts the
-	/// tween.
+	/// Disabling hides the arrow and stops its tween. Enabling shows the arrow again with the gold
+	/// sprite and starts the tween.
 	/// </summary>
 	public void EnableBtn (bool is_enable) {
 		_btn.isEnabled = is_enable;
 
 		if (is_enable) {
+			_arrow.enabled = true;
 			_arrow.spriteName = "arrow_gold";
 			DevelopeCommon.DevCommon.TweenPlay (_arrow.transform, true);
 		} else {
