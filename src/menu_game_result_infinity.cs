@@ -172,13 +172,13 @@ public class Menu_Game_Result_Infinity : Menu
 		// 125 s shows as "2 : 05".
 		Menu_MainMenu_Infinity.sb_timer.AppendFormat("{0} : {1:00}", (int)(Menu_MainMenu_Infinity.play_time / 60f), (int)(Menu_MainMenu_Infinity.play_time % 60f));
 		_lb_max_playtime.text = Menu_MainMenu_Infinity.sb_timer.ToString ();
-		// The label adds the graph bonus for the reached stage, while AddItem below is given only
-		// the spirit gained in this run.
+		// The spirit gained in this run plus the graph bonus for the reached stage is both shown
+		// and granted.
 		int spirit = StaticClass_InGame.SPIRIT_COUNT - StaticClass_InGame.START_SPIRIT_COUNT;
 		float pluseSpirit = EtcGraphData.Inst.GetSpririt (SavedData.Inst._user_stat.infinite_index);
 		spirit += (int)pluseSpirit;
 		_lb_spirit.text = "x " + spirit.ToString ();
-		SavedData.Inst.AddItem (ITEM_TYPE.SPIRIT, StaticClass_InGame.SPIRIT_COUNT - StaticClass_InGame.START_SPIRIT_COUNT);
+		SavedData.Inst.AddItem (ITEM_TYPE.SPIRIT, spirit);
 		SavedData.Inst._game_stat.infinity_time = Menu_MainMenu_Infinity.play_time;
 		// The best stage is only ever raised, but time and combo are overwritten with this run's
 		// values.
