@@ -17,10 +17,10 @@ public static class Program
 		SavedData.Inst.ClearStage ();
 		Menu_Game_Result_Sucess result = scene.result_sucess;
 		result.Show (true, 0.3f);
-		result.maxCombo.text = "120";
+		result.maxCombo.text = "200";
 		result.SetStar (90f);
 		foreach (StageStar stage_star in StageStarSaveManager.Inst._stage_stars)
-			Console.WriteLine ("map " + stage_star.map + " stage " + stage_star.stage + ": " + stage_star.star + " stars");
+			Console.WriteLine ("map " + stage_star.map + " stage " + stage_star.stage + ": stars " + stage_star.star);
 		Console.WriteLine ("box slots: " + string.Join (", ", RandomBoxSlotManager.Inst._slots));
 
 		scene.Press (result.gameObject, "btn_to_free");
@@ -35,7 +35,8 @@ public static class Program
 		Scene.Launch (1);
 		UserStat user = SavedData.Inst._user_stat;
 		GameStat game = SavedData.Inst._game_stat;
-		Console.WriteLine ("saved: spirit " + user.spirit_count + ", hearts " + user.heart + ", language " + user.language
-			+ ", stage index " + game.current_stage_index_n + ", map index " + game.current_map_index_n);
+		Console.WriteLine ("saved: spirit " + user.spirit_count + ", hearts " + user.heart + ", stage index "
+			+ game.current_stage_index_n + ", map index " + game.current_map_index_n + ", box slots "
+			+ string.Join (", ", RandomBoxSlotManager.Inst._slots));
 	}
 }
