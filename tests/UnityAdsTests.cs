@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -32,11 +33,11 @@ public class UnityAdsTests : GameTest
         Assert.Equal(30, User.heart);
         Assert.False(MainGame.Inst._state_main_menu.GetShop()._btn_active[2]);
         Assert.False(MainGame.Inst._state_main_menu.GetGameStart()._btn_active);
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "Menu_MainMenu.RefreshUI"));
+        Assert.Single(Regex.Matches(Log, "Menu_MainMenu.RefreshUI"));
 
         MainGame.Inst.ChangeState(CONSTANT.STATE_MAIN_MENU);
         Ads.ShowRewardedAd("heart");
-        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(Log, "Menu_MainMenu.RefreshUI").Count);
+        Assert.Equal(2, Regex.Matches(Log, "Menu_MainMenu.RefreshUI").Count);
 
         Ads.ShowRewardedAd("challenge");
         Assert.Equal(1, User.ABC_count);

@@ -50,11 +50,8 @@ public class UIButton : UIButtonColor
 
 public class UITweener : MonoBehaviour
 {
-	public bool forward = true;
-
 	public void Play (bool forward)
 	{
-		this.forward = forward;
 		enabled = true;
 	}
 }

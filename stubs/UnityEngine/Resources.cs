@@ -23,7 +23,6 @@ namespace UnityEngine
                 class_name = doc.RootElement.GetProperty("class").GetString();
             Type type = typeof(Resources).Assembly.GetType(class_name, true);
             T asset = (T)Activator.CreateInstance(type);
-            asset.name = path;
             JsonUtility.FromJsonOverwrite(text, asset);
             return asset;
         }
