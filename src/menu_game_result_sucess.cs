@@ -240,16 +240,15 @@ public class Menu_Game_Result_Sucess : Menu
 			MainGame.Inst._state_game.GetMenuGame ().ConsumeItemRefresh ();
 			MainGame.Inst.RemovePopup();
 			Show(false, 0.3f);
-			// STAGE_NORMAL names the stage one past STAGE_INDEX, and the state change runs before
-			// MapChange adjusts the indices.
+			// STAGE_NORMAL names the stage one past STAGE_INDEX, once MapChange has adjusted the indices.
 			StaticClass_InGame.STAGE_INDEX_PLAY += 1;
 			StaticClass_InGame.STAGE_INDEX += 1;
 			StaticClass_InGame.STAGE_INDEX_IN_MAP += 1;
+			MapChange ();
 			StaticClass_InGame.STAGE_NORMAL = string.Format ("stage_{0}", StaticClass_InGame.STAGE_INDEX+1);
 
 			MainGame.Inst.Game_Mode = GAME_MODE.STAGE;
 			MainGame.Inst.ChangeState(CONSTANT.STATE_GAME);
-			MapChange ();
 		}
 		else if (go.name.Equals("btn_to_replay"))
 		{

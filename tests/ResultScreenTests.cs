@@ -127,6 +127,20 @@ public class ResultScreenTests : GameTest
     }
 
     [Fact]
+    public void Next_stage_at_a_difficultys_end_loads_the_first_stage_of_the_next_difficulty()
+    {
+        Scene scene = Scene.Launch(1);
+        StaticClass_InGame.STAGE_INDEX = 599;
+        StaticClass_InGame.STAGE_INDEX_IN_MAP = 99;
+        StaticClass_InGame.STAGE_INDEX_PLAY = 100;
+        StaticClass_InGame.MAP_INDEX = 5;
+        scene.Press(scene.result_sucess.gameObject, "btn_to_next_stage");
+
+        Assert.Equal("stage_1", StaticClass_InGame.STAGE_NORMAL);
+        Assert.Equal((0, 1), (StaticClass_InGame.MAP_INDEX, StaticClass_InGame.DIFFICULTY_INDEX));
+    }
+
+    [Fact]
     public void Without_hearts_next_stage_and_replay_do_nothing_but_say_so()
     {
         Scene scene = Scene.Launch(1);
