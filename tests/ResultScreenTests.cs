@@ -13,6 +13,14 @@ public class ResultScreenTests : GameTest
         return screen.transform.Find(path).GetComponent<UILabel>().text;
     }
 
+    static void At_the_last_stage_of_a_difficulty()
+    {
+        StaticClass_InGame.STAGE_INDEX = 599;
+        StaticClass_InGame.STAGE_INDEX_IN_MAP = 99;
+        StaticClass_InGame.STAGE_INDEX_PLAY = 100;
+        StaticClass_InGame.MAP_INDEX = 5;
+    }
+
     // Job 7: the stage result screen.
     [Fact]
     public void Stage_result_scores_the_stars_fills_a_slot_and_lobby_returns_to_the_main_menu_after_the_delay()
@@ -85,10 +93,7 @@ public class ResultScreenTests : GameTest
     public void Lobby_at_a_difficultys_end_moves_to_the_first_map_of_the_next_difficulty()
     {
         Scene scene = Scene.Launch(1);
-        StaticClass_InGame.STAGE_INDEX = 599;
-        StaticClass_InGame.STAGE_INDEX_IN_MAP = 99;
-        StaticClass_InGame.STAGE_INDEX_PLAY = 100;
-        StaticClass_InGame.MAP_INDEX = 5;
+        At_the_last_stage_of_a_difficulty();
         scene.Press(scene.result_sucess.gameObject, "btn_to_lobby");
 
         Assert.Equal((0, 0, 1, 0, 1), (StaticClass_InGame.STAGE_INDEX, StaticClass_InGame.STAGE_INDEX_IN_MAP,
@@ -130,10 +135,7 @@ public class ResultScreenTests : GameTest
     public void Next_stage_at_a_difficultys_end_loads_the_first_stage_of_the_next_difficulty()
     {
         Scene scene = Scene.Launch(1);
-        StaticClass_InGame.STAGE_INDEX = 599;
-        StaticClass_InGame.STAGE_INDEX_IN_MAP = 99;
-        StaticClass_InGame.STAGE_INDEX_PLAY = 100;
-        StaticClass_InGame.MAP_INDEX = 5;
+        At_the_last_stage_of_a_difficulty();
         scene.Press(scene.result_sucess.gameObject, "btn_to_next_stage");
 
         Assert.Equal("stage_1", StaticClass_InGame.STAGE_NORMAL);
