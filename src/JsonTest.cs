@@ -12,21 +12,21 @@ public class JsonTest : MonoBehaviour {
 	void Start ()
     {
         // Throws if the asset is not assigned in the inspector.
-        JSONObject j = new JSONObject(json_data.text);
+        JSONObject root = new JSONObject(json_data.text);
 
-        JSONObject k = (JSONObject)j.list[0];
-        JSONObject l = (JSONObject)k.list[0];
+        JSONObject first = root.list[0];
+        JSONObject entries = first.list[0];
 
-        for (int i = 0; i < l.list.Count; i++)
+        for (int i = 0; i < entries.list.Count; i++)
         {
-            JSONObject temp = (JSONObject)l.list[i];
+            JSONObject entry = entries.list[i];
             // Only the first key and value of each entry are read; the values are not used
             // further.
-            string key = (string)temp.keys[0];
-            string d = (string)temp.list[0].str;
+            string key = entry.keys[0];
+            string value = entry.list[0].str;
         }
 
-        accessData(j);
+        accessData(root);
     }
 	
     /// <summary>
@@ -40,18 +40,18 @@ public class JsonTest : MonoBehaviour {
             case JSONObject.Type.OBJECT:
                 for (int i = 0; i < obj.list.Count; i++)
                 {
-                    string key = (string)obj.keys[i];
-                    JSONObject d = (JSONObject)obj.list[i];
+                    string key = obj.keys[i];
+                    JSONObject value = obj.list[i];
 
                     Debug.Log(key);
 
-                    accessData(d);
+                    accessData(value);
                 }
                 break;
             case JSONObject.Type.ARRAY:
-                foreach (JSONObject j in obj.list)
+                foreach (JSONObject item in obj.list)
                 {
-                    accessData(j);
+                    accessData(item);
                 }
                 break;
             case JSONObject.Type.STRING:
