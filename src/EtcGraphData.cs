@@ -27,7 +27,7 @@ public class EtcGraphData : MonoBehaviour
         JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("etc_graph").text, this);
     }
 
-    public float GetSpririt(int stage)
+    public float GetSpirit(int stage)
     {
         float spirit = 0f;
         foreach (Spirit_Graph_Point point in spirit_graph)

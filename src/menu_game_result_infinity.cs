@@ -58,14 +58,14 @@ public class Menu_Game_Result_Infinity : Menu
 	/// start is not below the index, the result is 0.
 	/// </summary>
 	public int AccumulateScore () {
-		int index = 0;
+		int score = 0;
 		for (int i = StaticClass_InGame.INFINITY_START_ROUND; i < SavedData.Inst._user_stat.infinite_index; i++) {
 			string key = string.Format ("stage_{0}", i);
-			Scriptable_Stage_Infinite map = (Scriptable_Stage_Infinite)MainGame.Inst.GetScriptableObject ("stage_infinite");
-			Scriptable_Infinite_Element element = map.GetElement (key);
-			index += element.stage_score;
+			Scriptable_Stage_Infinite stage_infinite = (Scriptable_Stage_Infinite)MainGame.Inst.GetScriptableObject ("stage_infinite");
+			Scriptable_Infinite_Element element = stage_infinite.GetElement (key);
+			score += element.stage_score;
 		}
-		return index;
+		return score;
 	}
 
 	/// <summary>
@@ -78,18 +78,12 @@ public class Menu_Game_Result_Infinity : Menu
 		Scriptable_Star_randombox_Element star1 = star_randombox.GetElement (1);
 		Scriptable_Star_randombox_Element star2 = star_randombox.GetElement (2);
 		Scriptable_Star_randombox_Element star3 = star_randombox.GetElement (3);
-		float star1Min = star1.min;
-		float star1Max = star1.max;
-		float star2Min = star2.min;
-		float star2Max = star2.max;
-		float star3Min = star3.min;
-		float star3Max = star3.max;
 
-		if (combo_count >= star1Min && combo_count < star1Max) {
+		if (combo_count >= star1.min && combo_count < star1.max) {
 			ShowStar (1);
-		} else if (combo_count >= star2Min && combo_count < star2Max) {
+		} else if (combo_count >= star2.min && combo_count < star2.max) {
 			ShowStar (2);
-		} else if (combo_count >= star3Min && combo_count < star3Max) {
+		} else if (combo_count >= star3.min && combo_count < star3.max) {
 			ShowStar (3);
 		} else {ShowStar (0);}
 	}
@@ -175,8 +169,7 @@ public class Menu_Game_Result_Infinity : Menu
 		// The spirit gained in this run plus the graph bonus for the reached stage is both shown
 		// and granted.
 		int spirit = StaticClass_InGame.SPIRIT_COUNT - StaticClass_InGame.START_SPIRIT_COUNT;
-		float pluseSpirit = EtcGraphData.Inst.GetSpririt (SavedData.Inst._user_stat.infinite_index);
-		spirit += (int)pluseSpirit;
+		spirit += (int)EtcGraphData.Inst.GetSpirit (SavedData.Inst._user_stat.infinite_index);
 		_lb_spirit.text = "x " + spirit.ToString ();
 		SavedData.Inst.AddItem (ITEM_TYPE.SPIRIT, spirit);
 		SavedData.Inst._game_stat.infinity_time = Menu_MainMenu_Infinity.play_time;
