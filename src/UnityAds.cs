@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.UI;
 using GunnerState;
 
 public class UnityAds : MonoBehaviour
@@ -18,16 +17,12 @@ public class UnityAds : MonoBehaviour
     /// </summary>
     public void ShowAd()
     {
+        if (Advertisement.IsReady())
         {
-            if (Advertisement.IsReady())
-            {
-                ShowOptions options = new ShowOptions();
-                {
-                    options.resultCallback = HandleShowResultNoReward;
-                };
+            ShowOptions options = new ShowOptions();
+            options.resultCallback = HandleShowResultNoReward;
 
-                Advertisement.Show("video", options);
-            }
+            Advertisement.Show("video", options);
         }
     }
     /// <summary>
@@ -39,27 +34,25 @@ public class UnityAds : MonoBehaviour
     {
         // Check if UnityAds ready before calling Show method:
         // 광고 show 시도
+        // Set before the readiness check, so even a request that shows no ad replaces the
+        // pending key.
+        _reward = reward;
+        if (Advertisement.IsReady("rewardedVideo"))
         {
-            // Set before the readiness check, so even a request that shows no ad replaces the
-            // pending key.
-            _reward = reward;
-            if (Advertisement.IsReady("rewardedVideo"))
-            {
-                /*
+            /*
 					rewardedVideo 광고의 프로세스를 보여줌
 					HandleShowResult : result에 따른 후속패턴 처리
 				 */
-                ShowOptions options = new ShowOptions();
-                options.resultCallback = HandleShowResult;
+            ShowOptions options = new ShowOptions();
+            options.resultCallback = HandleShowResult;
 
-                Advertisement.Show("rewardedVideo", options);
-            }
-            else
-            {
-                // No ad is ready, so no callback will come and nothing is granted. Only a toast is
-                // shown.
-                ToastMessage.Inst.Open(string.Empty, HelperClass.GetText(ENUM_TEXT.id_text_ad_ready), true);
-            }
+            Advertisement.Show("rewardedVideo", options);
+        }
+        else
+        {
+            // No ad is ready, so no callback will come and nothing is granted. Only a toast is
+            // shown.
+            ToastMessage.Inst.Open(string.Empty, HelperClass.GetText(ENUM_TEXT.id_text_ad_ready), true);
         }
     }
 
@@ -165,25 +158,25 @@ public class UnityAds : MonoBehaviour
 
                             // Enum.Parse throws if the string is not an exact ITEM_TYPE name, so
                             // each case label above must match its enum member's spelling.
-                            ITEM_TYPE tp = (ITEM_TYPE)Enum.Parse(typeof(ITEM_TYPE), _reward);
+                            ITEM_TYPE item_type = (ITEM_TYPE)Enum.Parse(typeof(ITEM_TYPE), _reward);
                             // Maps the item type to its key in the item table, whose name_key
                             // gives the toast text.
-                            string tempkey = string.Empty;
-                            switch (tp)
+                            string item_key = string.Empty;
+                            switch (item_type)
                             {
-                                case ITEM_TYPE.CONSUME_EXP: tempkey = "STIGMA_1"; break;
-                                case ITEM_TYPE.CONSUME_GRINDER: tempkey = "GRINDER_1"; break;
-                                case ITEM_TYPE.CONSUME_REFINE_KIT: tempkey = "REFINE_KIT_1"; break;
-                                case ITEM_TYPE.CONSUME_SPIRIT: tempkey = "SOUL_AMPLIFICATION_1"; break;
-                                case ITEM_TYPE.ELEMENTAL_WATER: tempkey = "ELEMENTAL_WATER"; break;
-                                case ITEM_TYPE.ELEMENTAL_WIND: tempkey = "ELEMENTAL_WIND"; break;
-                                case ITEM_TYPE.ELEMENTAL_FIRE: tempkey = "ELEMENTAL_FIRE"; break;
-                                case ITEM_TYPE.ELEMENTAL_EARTH: tempkey = "ELEMENTAL_EARTH"; break;
+                                case ITEM_TYPE.CONSUME_EXP: item_key = "STIGMA_1"; break;
+                                case ITEM_TYPE.CONSUME_GRINDER: item_key = "GRINDER_1"; break;
+                                case ITEM_TYPE.CONSUME_REFINE_KIT: item_key = "REFINE_KIT_1"; break;
+                                case ITEM_TYPE.CONSUME_SPIRIT: item_key = "SOUL_AMPLIFICATION_1"; break;
+                                case ITEM_TYPE.ELEMENTAL_WATER: item_key = "ELEMENTAL_WATER"; break;
+                                case ITEM_TYPE.ELEMENTAL_WIND: item_key = "ELEMENTAL_WIND"; break;
+                                case ITEM_TYPE.ELEMENTAL_FIRE: item_key = "ELEMENTAL_FIRE"; break;
+                                case ITEM_TYPE.ELEMENTAL_EARTH: item_key = "ELEMENTAL_EARTH"; break;
                             }
-                            var _data_item = MainGame.Inst.GetScriptableObject("item") as Scriptable_Item;
-                            var _ele = _data_item.GetElement(tempkey);
+                            var data_item = MainGame.Inst.GetScriptableObject("item") as Scriptable_Item;
+                            var element = data_item.GetElement(item_key);
 
-                            switch (tp)
+                            switch (item_type)
                             {
                                 case ITEM_TYPE.CONSUME_SPIRIT:
                                 case ITEM_TYPE.CONSUME_EXP:
@@ -192,15 +185,15 @@ public class UnityAds : MonoBehaviour
 
                                     // Consumables grant 40 and elementals grant 100, and the toast
                                     // shows the same amounts.
-                                    ToastMessage.Inst.Open(string.Empty, string.Format(HelperClass.GetText("id_text_ad_item"), HelperClass.GetText(_ele.name_key), 40), true);
-                                    SavedData.Inst.AddItem(tp, 40);
+                                    ToastMessage.Inst.Open(string.Empty, string.Format(HelperClass.GetText("id_text_ad_item"), HelperClass.GetText(element.name_key), 40), true);
+                                    SavedData.Inst.AddItem(item_type, 40);
                                     break;
                                 case ITEM_TYPE.ELEMENTAL_FIRE:
                                 case ITEM_TYPE.ELEMENTAL_WIND:
                                 case ITEM_TYPE.ELEMENTAL_EARTH:
                                 case ITEM_TYPE.ELEMENTAL_WATER:
-                                    ToastMessage.Inst.Open(string.Empty, string.Format(HelperClass.GetText("id_text_ad_item"), HelperClass.GetText(_ele.name_key), 100), true);
-                                    SavedData.Inst.AddItem(tp, 100);
+                                    ToastMessage.Inst.Open(string.Empty, string.Format(HelperClass.GetText("id_text_ad_item"), HelperClass.GetText(element.name_key), 100), true);
+                                    SavedData.Inst.AddItem(item_type, 100);
                                     break;
 
                             }
@@ -210,7 +203,7 @@ public class UnityAds : MonoBehaviour
                             // Time goes back to normal speed because this branch also closes the
                             // popup and hides the pause view below.
                             Time.timeScale = 1.0f;
-                            switch (tp)
+                            switch (item_type)
                             {
                                 case ITEM_TYPE.CONSUME_EXP:
                                     // The Contains checks keep CONSUME_ITEM_LIST free of
