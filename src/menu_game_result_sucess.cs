@@ -41,9 +41,7 @@ public class Menu_Game_Result_Sucess : Menu
 		getExp = transform.Find("content/sprite_reward_exp/Label").gameObject.GetComponent<UILabel>();
 
 		// The experience UI is refreshed once, when this menu wakes.
-		GameObject go = MainGame.Inst._ui_root_layer_2.transform.Find ("ui_exp").gameObject;
-		MenuExp ue = go.GetComponent<MenuExp> ();
-		ue.RefreshUI ();
+		MainGame.Inst._ui_root_layer_2.transform.Find ("ui_exp").gameObject.GetComponent<MenuExp> ().RefreshUI ();
 		free_btn = transform.Find("btn_heart_free").gameObject;
 		resultStar1 = transform.Find("content/sprite_start1").gameObject;
 		resultStar2 = transform.Find("content/sprite_start2").gameObject;
