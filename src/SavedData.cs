@@ -70,23 +70,23 @@ public class SavedData : MonoBehaviour
         if(SavedData.Inst._user_stat.language == TEXT_NATION.NONE)
         {
             // Unlisted system languages fall back to USA, the same text set as English.
-            SystemLanguage Sls = Application.systemLanguage;
+            SystemLanguage system_language = Application.systemLanguage;
 
-            if(Sls == SystemLanguage.Korean)
+            if(system_language == SystemLanguage.Korean)
                 MainGame.Inst.text_nation = TEXT_NATION.KOREA;
-            else if(Sls == SystemLanguage.Chinese)
+            else if(system_language == SystemLanguage.Chinese)
                 MainGame.Inst.text_nation = TEXT_NATION.CHINA;
-            else if(Sls == SystemLanguage.ChineseSimplified)
+            else if(system_language == SystemLanguage.ChineseSimplified)
                 MainGame.Inst.text_nation = TEXT_NATION.CHINA;
-            else if(Sls == SystemLanguage.ChineseTraditional)
+            else if(system_language == SystemLanguage.ChineseTraditional)
                 MainGame.Inst.text_nation = TEXT_NATION.TAIWAN;
-            else if(Sls == SystemLanguage.Thai)
+            else if(system_language == SystemLanguage.Thai)
                 MainGame.Inst.text_nation = TEXT_NATION.THAILAND;
-            else if(Sls == SystemLanguage.English)
+            else if(system_language == SystemLanguage.English)
                 MainGame.Inst.text_nation = TEXT_NATION.USA;
-            else if(Sls == SystemLanguage.Spanish)
+            else if(system_language == SystemLanguage.Spanish)
                 MainGame.Inst.text_nation = TEXT_NATION.SPAIN;
-            else if(Sls == SystemLanguage.Japanese)
+            else if(system_language == SystemLanguage.Japanese)
                 MainGame.Inst.text_nation = TEXT_NATION.JAPAN;
             else
                 MainGame.Inst.text_nation = TEXT_NATION.USA;
