@@ -21,7 +21,7 @@ public class ResultScreenTests : GameTest
         StaticClass_InGame.MAP_INDEX = 5;
     }
 
-    // Job 7: the stage result screen.
+    // The stage result screen.
     [Fact]
     public void Stage_result_scores_the_stars_fills_a_slot_and_lobby_returns_to_the_main_menu_after_the_delay()
     {
@@ -155,7 +155,7 @@ public class ResultScreenTests : GameTest
         Assert.Equal(2, Regex.Matches(Log, "Toast:  Not enough hearts.").Count);
     }
 
-    // Job 8: the infinite result screen.
+    // The infinite result screen.
     [Fact]
     public void Infinite_result_shows_and_grants_the_runs_spirit_with_the_bonus_and_keeps_the_records()
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 public class SavedDataTests : GameTest
 {
-    // Job 1: launch.
+    // Launch.
     [Fact]
     public void First_launch_writes_the_defaults_and_a_later_launch_loads_what_was_saved()
     {
@@ -94,7 +94,7 @@ public class SavedDataTests : GameTest
         Assert.Equal(TEXT_NATION.SPAIN, MainGame.Inst.text_nation);
     }
 
-    // Job 2: quit and wipe.
+    // Quit and wipe.
     [Fact]
     public void Quit_saves_all_four_blocks_and_Delete_makes_the_next_launch_a_first_run()
     {
@@ -140,7 +140,7 @@ public class SavedDataTests : GameTest
         Assert.Empty(StageStarSaveManager.Inst._stage_stars);
     }
 
-    // Job 3: items.
+    // Items.
     [Fact]
     public void AddItem_grants_each_kind_of_item_and_saves()
     {
@@ -189,7 +189,7 @@ public class SavedDataTests : GameTest
         Assert.Equal(0, Game.mission_1_cur_count);
     }
 
-    // Job 4: hero growth.
+    // Hero growth.
     [Fact]
     public void LevelUp_at_a_milestone_rewards_spirit_reports_and_refreshes_the_skill_locks()
     {
@@ -234,7 +234,7 @@ public class SavedDataTests : GameTest
         Assert.Equal(0, SavedData.Inst._hero_stat_1.stat_enchant_count);
     }
 
-    // Job 5: stage progress.
+    // Stage progress.
     [Fact]
     public void Stage_progress_boss_counts_version_and_day_are_kept()
     {

@@ -10,7 +10,7 @@ public class ScriptTests : GameTest
         return child;
     }
 
-    // Job 9: hero screen buttons.
+    // Hero screen buttons.
     [Fact]
     public void Stat_button_shows_and_tweens_its_arrow_only_while_enabled()
     {
@@ -52,7 +52,7 @@ public class ScriptTests : GameTest
         Assert.Equal("skill_f_2", button.normalSprite);
     }
 
-    // Job 10: the JSON dump.
+    // The JSON dump.
     [Fact]
     public void JsonTest_dumps_the_tree_depth_first_with_keys_before_their_values()
     {

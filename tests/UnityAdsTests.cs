@@ -7,7 +7,7 @@ public class UnityAdsTests : GameTest
 {
     static UnityAds Ads { get { return MainGame.Inst.GetComponent<UnityAds>(); } }
 
-    // Job 6: rewarded ads.
+    // Rewarded ads.
     [Fact]
     public void A_watched_spirit_ad_grants_300_spirit_saves_and_turns_off_the_free_button()
     {
